@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class loadscene : MonoBehaviour
 {
-    public loadscene()
-    {
-    }
-
     /// <summary>
     /// Callable from a UI Button event; levelname must name a scene in the build settings.
     /// </summary>
